@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AudioDestroy : MonoBehaviour
+{
+	public AudioDestroy()
+	{
+	}
+
+	public virtual void Start()
+	{
+		UnityEngine.Object.Destroy(gameObject, ((Component)this).audio.clip.length);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BackgroundColorChangingScript : MonoBehaviour
+{
+	public float timeLeft;
+
+	public Color targetColor;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (!(timeLeft > Time.deltaTime))
+		{
+			((Component)this).gameObject.renderer.material.color = targetColor;
+			targetColor = new Color(UnityEngine.Random.value, UnityEngine.Random.value, UnityEngine.Random.value);
+			timeLeft = 2f;
+		}
+		else
+		{
+			((Component)this).renderer.material.color = Color.Lerp(((Component)this).renderer.material.color, targetColor, Time.deltaTime / timeLeft);
+			timeLeft -= Time.deltaTime;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

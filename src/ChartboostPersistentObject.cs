@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ChartboostPersistentObject : MonoBehaviour
+{
+	public ChartboostPersistentObject()
+	{
+	}
+
+	public virtual void Start()
+	{
+		if (PlayerPrefs.GetString("appstore") == "google")
+		{
+			ChartboostAndroid.init(PlayerPrefs.GetString("googlePlay_chartboostID"), PlayerPrefs.GetString("googlePlay_chartboostAppSignature"), true);
+		}
+		else if (PlayerPrefs.GetString("appstore") == "amazon")
+		{
+			ChartboostAndroid.init(PlayerPrefs.GetString("amazon_chartboostID"), PlayerPrefs.GetString("amazon_chartboostAppSignature"), true);
+		}
+		else if (PlayerPrefs.GetString("appstore") == "slideme")
+		{
+			ChartboostAndroid.init(PlayerPrefs.GetString("slideme_chartboostID"), PlayerPrefs.GetString("slideme_chartboostAppSignature"), true);
+		}
+		else if (PlayerPrefs.GetString("appstore") == "opera")
+		{
+			ChartboostAndroid.init(PlayerPrefs.GetString("opera_chartboostID"), PlayerPrefs.GetString("opera_chartboostAppSignature"), true);
+		}
+		else if (PlayerPrefs.GetString("appstore") == "samsung")
+		{
+			ChartboostAndroid.init(PlayerPrefs.GetString("samsung_chartboostID"), PlayerPrefs.GetString("samsung_chartboostAppSignature"), true);
+		}
+		else if (PlayerPrefs.GetString("appstore") == "mobango")
+		{
+			ChartboostAndroid.init(PlayerPrefs.GetString("mobango_chartboostID"), PlayerPrefs.GetString("mobango_chartboostAppSignature"), true);
+		}
+		ChartboostAndroid.cacheInterstitial((string)null);
+	}
+
+	public virtual void OnLevelWasLoaded(int level)
+	{
+		ChartboostAndroid.cacheInterstitial((string)null);
+	}
+
+	public virtual void ShowChartboostAd()
+	{
+		Invoke("ShowChartboostAd_invoked", (float)1);
+	}
+
+	public virtual void ShowChartboostAd_invoked()
+	{
+		Debug.Log("################ ShowChartboostAd_invoked() called");
+		if (!(PlayerPrefs.GetInt("playerMadeAPurchase") == 1))
+		{
+			ChartboostAndroid.showInterstitial((string)null);
+			ChartboostAndroid.cacheInterstitial((string)null);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

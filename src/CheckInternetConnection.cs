@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class CheckInternetConnection : MonoBehaviour
+{
+	public NetworkReachability internetReachability;
+
+	public int checkInterval;
+
+	public CheckInternetConnection()
+	{
+		checkInterval = 3;
+	}
+
+	public virtual void Start()
+	{
+		InvokeRepeating("CheckInternet", 0.1f, (float)checkInterval);
+	}
+
+	public virtual void CheckInternet()
+	{
+		internetReachability = Application.internetReachability;
+		Debug.Log(RuntimeServices.op_Addition("Network: ", (object)internetReachability));
+		if (((Enum)internetReachability).ToString() == "NotReachable")
+		{
+			PlayerPrefs.SetInt("InternetConnection", 0);
+		}
+		else if (((Enum)internetReachability).ToString() == "ReachableViaCarrierDataNetwork" || ((Enum)internetReachability).ToString() == "ReachableViaLocalAreaNetwork")
+		{
+			PlayerPrefs.SetInt("InternetConnection", 1);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

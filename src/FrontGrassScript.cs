@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FrontGrassScript : MonoBehaviour
+{
+	public float moveSpeed;
+
+	public FrontGrassScript()
+	{
+		moveSpeed = 0.1f;
+	}
+
+	public virtual void Start()
+	{
+		moveSpeed = ((GrassSpannerScript)GameObject.Find("FrontGrassSpanner").GetComponent(typeof(GrassSpannerScript))).moveSpeed;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		transform.Translate(new Vector3(moveSpeed, (float)0, (float)0));
+		if (transform.position.x > 11f)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

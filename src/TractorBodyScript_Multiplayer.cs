@@ -1,0 +1,86 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class TractorBodyScript_Multiplayer : MonoBehaviour
+{
+	public MainGame_Multiplayer mainGameMultiplayerScript;
+
+	public SpriteRenderer earthRenderer;
+
+	public Color[] colors;
+
+	public int lives;
+
+	private Sounds sounds;
+
+	public TractorBodyScript_Multiplayer()
+	{
+		lives = 5;
+	}
+
+	public virtual void Start()
+	{
+		mainGameMultiplayerScript = (MainGame_Multiplayer)GameObject.Find("MainGame_Multiplayer").GetComponent(typeof(MainGame_Multiplayer));
+		earthRenderer = (SpriteRenderer)GameObject.Find("Earth").GetComponent(typeof(SpriteRenderer));
+		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.transform.tag == "Tree")
+		{
+			sounds.PlayDeadSound();
+			Destroy(other.gameObject);
+			lives--;
+			EarthColor();
+		}
+	}
+
+	public virtual void EarthColor()
+	{
+		if (lives == 4)
+		{
+			earthRenderer.color = colors[4];
+		}
+		else
+		{
+			if (lives == 3)
+			{
+				earthRenderer.color = colors[3];
+			}
+			else
+			{
+				if (lives == 2)
+				{
+					earthRenderer.color = colors[2];
+				}
+				else
+				{
+					if (lives == 1)
+					{
+						earthRenderer.color = colors[1];
+					}
+					else
+					{
+						if (lives == 0)
+						{
+							GetComponent<Collider2D>().enabled = false;
+							earthRenderer.color = colors[0];
+							StartCoroutine(mainGameMultiplayerScript.GameOver("Player2"));
+						}
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class TreeScript : MonoBehaviour
+{
+	public Animation anim;
+
+	public float timeGap;
+
+	private float time;
+
+	private Ray ray;
+
+	private RaycastHit2D hit;
+
+	public float moveSpeed;
+
+	private bool moveUp;
+
+	private bool moveDown;
+
+	public float zRotation;
+
+	public bool jump;
+
+	private bool maxLimit;
+
+	public GameObject sceneGO;
+
+	public Sounds sounds;
+
+	public TreeScript()
+	{
+		moveSpeed = 10;
+	}
+
+	public virtual void Start()
+	{
+		sceneGO = GameObject.Find("Scene");
+		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
+		StartCoroutine(MoveUp());
+	}
+
+	public virtual void Update()
+	{
+		time += Time.deltaTime;
+		if (Input.GetMouseButtonDown(0))
+		{
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
+			if ((hit.collider != null) && (hit.collider.transform.name == this.gameObject.name) && !(time < timeGap))
+			{
+				time = 0;
+				anim.Play();
+				sounds.PlayJumpSound();
+			}
+		}
+		if (moveDown)
+		{
+			transform.localPosition = Vector3.Lerp(transform.localPosition, Vector3.zero, moveSpeed * Time.deltaTime);
+		}
+		if (moveUp)
+		{
+			var _btemp283 = transform.localPosition;
+			var _item283y = Mathf.Lerp(transform.localPosition.y, (float)3, moveSpeed * Time.deltaTime);
+			_btemp283.y = _item283y;
+			transform.localPosition = _btemp283;
+		}
+	}
+
+	public virtual IEnumerator MoveUp()
+	{
+		moveSpeed = 5f;
+		moveUp = true;
+		transform.parent.Rotate((float)0, 0, zRotation);
+		yield return new WaitForSeconds(1f);
+		moveUp = false;
+		anim = (Animation)this.gameObject.GetComponent(typeof(Animation));
+	}
+
+	public virtual IEnumerator MoveDown()
+	{
+		moveSpeed = 2.5f;
+		yield return new WaitForSeconds(0.75f);
+		moveDown = true;
+		GetComponent<Collider2D>().enabled = false;
+		yield return new WaitForSeconds(2f);
+		Destroy(this.gameObject.transform.parent.gameObject);
+	}
+
+	public virtual void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.gameObject.name == "TractorBodyTrigger")
+		{
+			StartCoroutine(MoveDown());
+			GetComponent<Collider2D>().enabled = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
