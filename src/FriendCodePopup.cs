@@ -26,7 +26,7 @@ public class FriendCodePopup : MonoBehaviour
 		EtceteraAndroidManager.promptFinishedWithTextEvent += new Action<string>(promptFinishedWithTextEvent);
 	}
 
-	public virtual void OnDiable()
+	public virtual void OnDisable()
 	{
 		EtceteraAndroidManager.promptFinishedWithTextEvent -= new Action<string>(promptFinishedWithTextEvent);
 	}

@@ -47,39 +47,39 @@ public class SlingShotScript_Multiplayer_AI : MonoBehaviour {
 			
 		
 		// easy
-		if (PlayerPrefs.GetInt("betAmount", 10) != 0) {
+		if (PlayerPrefs.GetInt("betAmount") == 10) {
 			
 			ballForce = Random.Range(8,13);
 			yOffSet = Random.Range(-0.75f,0.75f);
 			
 		}
 		
-		if (PlayerPrefs.GetInt("betAmount", 100) != 0){
+		if (PlayerPrefs.GetInt("betAmount") == 100){
 			
 			ballForce = Random.Range(9f,13.5f);
 			yOffSet = Random.Range(-0.5f,0.7f);
 			
-		} else if (PlayerPrefs.GetInt("betAmount", 1000) != 0){
+		} else if (PlayerPrefs.GetInt("betAmount") == 1000){
 			
 			ballForce = Random.Range(10f,14.5f);
 			yOffSet = Random.Range(-0.25f,0.65f);
 			
-		} else if (PlayerPrefs.GetInt("betAmount", 10000) != 0){
+		} else if (PlayerPrefs.GetInt("betAmount") == 10000){
 			
 			ballForce = Random.Range(11,13);
 			yOffSet =  Random.Range(-0.15f,0.65f);
 			
-		} else if (PlayerPrefs.GetInt("betAmount", 100000) != 0){
+		} else if (PlayerPrefs.GetInt("betAmount") == 100000){
 			
 			ballForce = Random.Range(12.5f,13.5f);
 			yOffSet =  Random.Range(0f,0.65f);
 			
-		} else if (PlayerPrefs.GetInt("betAmount", 1000000) != 0){
+		} else if (PlayerPrefs.GetInt("betAmount") == 1000000){
 			
 			ballForce = Random.Range(13.5f,14.5f);
 			yOffSet =  Random.Range(0.15f,0.75f);
 			
-		} else if (PlayerPrefs.GetInt("betAmount", 10000000) != 0){
+		} else if (PlayerPrefs.GetInt("betAmount") == 10000000){
 			
 			ballForce = Random.Range(14,15.5f);
 			yOffSet =  Random.Range(0.3f,0.6f);
