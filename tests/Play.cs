@@ -23,16 +23,19 @@ public abstract class Play : IDisposable
 	protected string Start(string store = "google", int seed = 1)
 	{
 		UnityEngine.Random.seed = seed;
-		output.GetStringBuilder().Clear();
-		host = new Host(store);
-		return output.ToString();
+		return Printed(() => host = new Host(store));
 	}
 
 	// Runs the commands and returns what they printed.
-	protected string Do(params string[] commands)
+	protected string Do(params string[] commands) => Printed(() =>
+	{
+		foreach (var command in commands) host.Run(command);
+	});
+
+	protected string Printed(Action action)
 	{
 		output.GetStringBuilder().Clear();
-		foreach (var command in commands) host.Run(command);
+		action();
 		return output.ToString();
 	}
 

@@ -90,15 +90,15 @@ namespace UnityEngine
 				foreach (var contact in contacts) contact();
 			}
 			Broadcast("Update");
-			foreach (var c in calls.ToArray()) if (c.due <= now + 1e-9 && calls.Contains(c))
+			foreach (var c in calls.ToArray()) if (c.due <= now + 1e-5 && calls.Contains(c))
 			{
 				if (c.rate < 0 || !c.owner) calls.Remove(c);
 				else c.due += c.rate;
 				if (c.owner) Send(c.owner, c.method);
 			}
-			foreach (var r in routines.ToArray()) if (r.frame < frame && r.due <= now + 1e-9) Step(r);
+			foreach (var r in routines.ToArray()) if (r.frame < frame && r.due <= now + 1e-5) Step(r);
 			Broadcast("OnGUI");
-			foreach (var d in doomed.ToArray()) if (d.due <= now + 1e-9)
+			foreach (var d in doomed.ToArray()) if (d.due <= now + 1e-5)
 			{
 				doomed.Remove(d);
 				Kill(d.target);
