@@ -22,8 +22,9 @@ public partial class Host
 			return;
 		}
 		var admob = Keep("AdmobPersistentObject");
-		admob.AddComponent<AdmobPersistentObject>().debugText = Text("AdmobDebugText", 0, 0, admob);
-		admob.transform.GetChild(0).gameObject.SetActive(false);
+		var debugText = Text("AdmobDebugText", 0, 0, admob);
+		Off(debugText.gameObject);
+		admob.AddComponent<AdmobPersistentObject>().debugText = debugText;
 	}
 
 	void LogoScene()

@@ -29,6 +29,14 @@ public class BetTests : Play
 		return Pref("Player2No");
 	}
 
+	// Three waves from the spanner, then five of its trees ({0}: their number) hit the tractor.
+	void FiveHits(string spanner, string tractor, string tree)
+	{
+		for (int wave = 0; wave < 3; wave++) Do("touch " + spanner + " " + tractor, "wait 1");
+		for (int n = 1; n <= 5; n++) Do("touch " + string.Format(tree, n) + " " + tractor);
+		Do("wait 0.4");
+	}
+
 	static T Script<T>(string name) where T : Component => Object(name).GetComponent<T>();
 
 	[Fact]
@@ -114,15 +122,11 @@ public class BetTests : Play
 	{
 		BetMatch(300, 234);
 		int opponent = FindMatch();
-		for (int wave = 0; wave < 3; wave++) Do("touch TreeSpannerAI TractorAI/TractorBody", "wait 1");
-		for (int tree = 1; tree <= 5; tree++) Do("touch treeAI" + tree + " TractorAI/TractorBody");
-		Do("wait 0.4");
+		FiveHits("TreeSpannerAI", "TractorAI/TractorBody", "treeAI{0}");
 		Assert.Equal("You Win\nCongrats", Text("WhoWinsText"));
 		Assert.Equal("Coins Won\n200", Text("CashGainedOrLost"));
 		Assert.Equal(500, Pref("totalCash"));
-		for (int wave = 0; wave < 3; wave++) Do("touch TreeSpanner Tractor/TractorBody", "wait 1");
-		for (int tree = 1; tree <= 5; tree++) Do("touch tree" + tree + "/tree" + tree + " Tractor/TractorBody");
-		Do("wait 0.4");
+		FiveHits("TreeSpanner", "Tractor/TractorBody", "tree{0}/tree{0}");
 		Assert.Equal(500, Pref("totalCash"));
 		Do("tap YourScore", "wait 0.5");
 		Assert.True(Object("PostGamePopUp"));
@@ -132,9 +136,7 @@ public class BetTests : Play
 
 		BetMatch(500, 234);
 		opponent = FindMatch();
-		for (int wave = 0; wave < 3; wave++) Do("touch TreeSpanner Tractor/TractorBody", "wait 1");
-		for (int tree = 1; tree <= 5; tree++) Do("touch tree" + tree + "/tree" + tree + " Tractor/TractorBody");
-		Do("wait 0.4");
+		FiveHits("TreeSpanner", "Tractor/TractorBody", "tree{0}/tree{0}");
 		Assert.Equal("player " + opponent + "\n wins", Text("WhoWinsText"));
 		Assert.Equal("Coins Lost\n100", Text("CashGainedOrLost"));
 		Assert.Equal(400, Pref("totalCash"));
