@@ -72,10 +72,7 @@ public partial class Host
 	{
 		MainCamera();
 		var game = O("MainGame").AddComponent<MainGame>();
-		game.PreGamePopUp = Popup("PreGamePopUp");
-		game.PreGamePopUp.tag = "PreGamePopUp";
-		game.PreGamePopUp.AddComponent<Collider2D>().size = new Vector2(20, 12);
-		game.PreGamePopUp.AddComponent<SpriteRenderer>();
+		game.PreGamePopUp = StartPopup();
 		game.PreGamePopUp.AddComponent<ReadyPopupScript>();
 		Text("PreGamePopUpText", 0, 1, game.PreGamePopUp).gameObject.AddComponent<PreGamePopUpText>();
 		Text("Timer", 0, 2).gameObject.AddComponent<TimerScript_MainGame>();
@@ -94,9 +91,7 @@ public partial class Host
 		O("Chocolates_Particles", 0, 3).AddComponent<ParticleSystem>();
 		Sprite("Earth");
 		O("Scene");
-		var tractor = O("Tractor");
-		tractor.AddComponent<TractorScript>();
-		var body = TractorBody(tractor);
+		var body = TractorBody("Tractor", 0);
 		body.AddComponent<TractorBodyScript>().colors = Colors();
 		var shake = O("TractorSprite", 0, 0, body).AddComponent<TractorBodyShakeScript>();
 		shake.minX = -0.01f;
@@ -104,9 +99,7 @@ public partial class Host
 		var trigger = O("TractorBodyTrigger", 0, 0.5f, body);
 		trigger.AddComponent<Collider2D>();
 		trigger.AddComponent<TractorBodyTriggerScript>();
-		var spanner = O("TreeSpanner");
-		spanner.AddComponent<Collider2D>();
-		spanner.AddComponent<TreeSpannerScript>().treeGO = new[] { Tree<TreeScript>() };
+		TreeSpanner(0);
 		var sling = Sling<SlingShotScript>("SlingShot", -4.5f);
 		sling.ammoType = Ball("Ball");
 		sling.pixelsGO = Pixels();
@@ -175,10 +168,7 @@ public partial class Host
 	{
 		MainCamera();
 		var game = O("MainGame_Multiplayer").AddComponent<MainGame_Multiplayer>();
-		var popup = game.PreGamePopUp = Popup("PreGamePopUp");
-		popup.tag = "PreGamePopUp";
-		popup.AddComponent<Collider2D>().size = new Vector2(20, 12);
-		popup.AddComponent<SpriteRenderer>();
+		var popup = game.PreGamePopUp = StartPopup();
 		Text("Player1Text", -4, 0, popup).gameObject.AddComponent<PreGamePopUpText_Player1>();
 		Text("Player2Text", 4, 0, popup).gameObject.AddComponent<PreGamePopUpText_Player2>();
 		var finding = Text("FindingAMatch", 0, 2, null).gameObject;
@@ -207,22 +197,16 @@ public partial class Host
 		O("Scene", -4.2f, 0);
 		Sprite("EarthAI", 4.2f, 0);
 		O("SceneAI", 4.2f, 0);
-		var tractor = O("Tractor", -4.2f, 0);
-		tractor.AddComponent<TractorScript>();
-		var body = TractorBody(tractor);
+		var body = TractorBody("Tractor", -4.2f);
 		body.AddComponent<TractorBodyScript_Multiplayer>().colors = Colors();
 		O("TractorBodyTrigger", 0, 0.5f, body).AddComponent<Collider2D>();
-		var tractorAI = O("TractorAI", 4.2f, 0);
-		tractorAI.AddComponent<TractorScript>();
-		var bodyAI = TractorBody(tractorAI);
+		var bodyAI = TractorBody("TractorAI", 4.2f);
 		bodyAI.AddComponent<TractorBodyScript_MultiplayerAI>().colors = Colors();
 		O("TractorBodyTriggerAI", 0, 0.5f, bodyAI).AddComponent<Collider2D>();
 		var front = O("TractorBodyAIFrontTrigger", 0.6f, 0, bodyAI);
 		front.AddComponent<Collider2D>();
 		front.AddComponent<TractorBodyAIFrontTrigger>();
-		var spanner = O("TreeSpanner", -4.2f, 0);
-		spanner.AddComponent<Collider2D>();
-		spanner.AddComponent<TreeSpannerScript>().treeGO = new[] { Tree<TreeScript>() };
+		TreeSpanner(-4.2f);
 		var spannerAI = O("TreeSpannerAI", 4.2f, 0);
 		spannerAI.AddComponent<Collider2D>();
 		var treeAI = Tree<TreeScriptAI>();
@@ -391,12 +375,32 @@ public partial class Host
 		foreach (var (pack, i) in new[] { "5000Coins", "50000Coins", "500000Coins", "5000000Coins" }.Select((p, i) => (p, i))) Button(pack, -7 + 2 * i, y);
 	}
 
-	static GameObject TractorBody(GameObject tractor)
+	// The tap-anywhere popup that starts a match, in front of the whole screen.
+	static GameObject StartPopup()
 	{
-		var body = Sprite("TractorBody", 0, 3, 0, tractor);
+		var popup = Popup("PreGamePopUp");
+		popup.tag = "PreGamePopUp";
+		popup.AddComponent<Collider2D>().size = new Vector2(20, 12);
+		popup.AddComponent<SpriteRenderer>();
+		return popup;
+	}
+
+	// A tractor at the centre of its planet; returns its body, which rides the rim.
+	static GameObject TractorBody(string tractor, float x)
+	{
+		var root = O(tractor, x, 0);
+		root.AddComponent<TractorScript>();
+		var body = Sprite("TractorBody", 0, 3, 0, root);
 		body.tag = "Player";
 		body.AddComponent<Collider2D>();
 		return body;
+	}
+
+	static void TreeSpanner(float x)
+	{
+		var spanner = O("TreeSpanner", x, 0);
+		spanner.AddComponent<Collider2D>();
+		spanner.AddComponent<TreeSpannerScript>().treeGO = new[] { Tree<TreeScript>() };
 	}
 
 	static Color[] Colors() => new[] { Color.red, new Color(1, 0.5f, 0), Color.yellow, new Color(0.5f, 1, 0), new Color(0, 1, 0) };
