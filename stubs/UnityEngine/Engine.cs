@@ -27,7 +27,7 @@ namespace UnityEngine
 		static readonly List<Call> calls = new List<Call>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<(Object target, double due)> doomed = new List<(Object, double)>();
-		static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
+		static readonly Dictionary<(Type, string, bool), (MethodInfo method, bool takesValue)> methods = new Dictionary<(Type, string, bool), (MethodInfo, bool)>();
 
 		public static void Reset()
 		{
@@ -90,21 +90,24 @@ namespace UnityEngine
 				foreach (var contact in contacts) contact();
 			}
 			Broadcast("Update");
-			foreach (var c in calls.ToArray()) if (c.due <= now + 1e-5 && calls.Contains(c))
+			foreach (var c in calls.ToArray()) if (Due(c.due) && calls.Contains(c))
 			{
 				if (c.rate < 0 || !c.owner) calls.Remove(c);
 				else c.due += c.rate;
 				if (c.owner) Send(c.owner, c.method);
 			}
-			foreach (var r in routines.ToArray()) if (r.frame < frame && r.due <= now + 1e-5) Step(r);
+			foreach (var r in routines.ToArray()) if (r.frame < frame && Due(r.due)) Step(r);
 			Broadcast("OnGUI");
-			foreach (var d in doomed.ToArray()) if (d.due <= now + 1e-5)
+			foreach (var d in doomed.ToArray()) if (Due(d.due))
 			{
 				doomed.Remove(d);
 				Kill(d.target);
 			}
 			if (pendingLevel != null) Load();
 		}
+
+		// Frames are 0.02 s of doubles and delays are floats: a timer within 1e-5 s of now is due.
+		static bool Due(double due) => due <= now + 1e-5;
 
 		static void Load()
 		{
@@ -173,12 +176,13 @@ namespace UnityEngine
 			if (!methods.TryGetValue((type, method, value != null), out var m))
 			{
 				var found = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(x => x.Name == method && x.GetParameters().Length < 2);
-				methods[(type, method, value != null)] = m = found.OrderBy(x => x.GetParameters().Length == (value != null ? 1 : 0) ? 0 : 1).FirstOrDefault();
+				var best = found.OrderBy(x => x.GetParameters().Length == (value != null ? 1 : 0) ? 0 : 1).FirstOrDefault();
+				methods[(type, method, value != null)] = m = (best, best?.GetParameters().Length == 1);
 			}
-			if (m == null) return false;
+			if (m.method == null) return false;
 			try
 			{
-				var result = m.Invoke(c, m.GetParameters().Length == 1 ? new[] { value } : null);
+				var result = m.method.Invoke(c, m.takesValue ? new[] { value } : null);
 				if (result is IEnumerator steps) Run((MonoBehaviour)c, steps);
 			}
 			catch (TargetInvocationException e)
