@@ -1,5 +1,6 @@
 // Stand-ins for Unity's static services: Time, Input, Screen, Physics2D and Physics hit tests, Application,
-// PlayerPrefs (kept in PlayerPrefs.txt), Debug, GUI's slider and the coroutine yield types.
+// PlayerPrefs (kept in PlayerPrefs.txt), Debug, GUI's slider, the coroutine yield types and the Android Java
+// bridge (AndroidJavaClass, AndroidJavaObject).
 using System;
 using System.Collections.Generic;
 using System.IO;
