@@ -46,8 +46,10 @@ public partial class Host
 		menu.totalCashText = Text("TotalCashText", 0, 4.3f);
 		var friend = O("FriendCodePopup", 3, -3);
 		O("enterFriendCodeButton", 0, 0, friend, -1).AddComponent<Collider>();
+		// The congratulations cover the whole screen in front of the button, so the next tap closes them.
 		var congrats = Text("extraCoinsCongratsPopUp", -3, 3, friend, "Congratulations!\n2000 coins are yours").gameObject;
-		congrats.AddComponent<Collider>();
+		congrats.transform.localPosition = new Vector3(-3, 3, -2);
+		congrats.AddComponent<Collider>().size = new Vector2(20, 12);
 		friend.AddComponent<FriendCodePopup>().extraCoinsCongratsPopUp = congrats;
 		Text("Tip", 0, -4).gameObject.AddComponent<TipScript>();
 		var cloud = Sprite("Cloud");
@@ -237,7 +239,8 @@ public partial class Host
 		var shop = selector.AddComponent<PropertySceneScript>();
 		var selectorCollider = selector.AddComponent<Collider2D>();
 		shop.allButtons = O("AllButtons", 0, 1);
-		int[] prices = { 500, 5000, 50000, 0 };
+		// The last property is priced out of every player's reach.
+		int[] prices = { 500, 5000, 50000, int.MaxValue };
 		string[] names = { "1CellPhone", "2Laptop", "3Car", "20YourSelf" };
 		shop.properties = names.Select((n, i) =>
 		{
@@ -245,7 +248,7 @@ public partial class Host
 			p.AddComponent<Collider2D>();
 			var property = p.AddComponent<PropertyScript>();
 			property.buyCost = prices[i];
-			property.sellCost = prices[i] * 4 / 5;
+			property.sellCost = prices[i] / 5 * 4;
 			return p;
 		}).ToArray();
 		shop.moveDistance = 5;
@@ -257,10 +260,11 @@ public partial class Host
 		shop.buyCostText = Button("BuyForTextButton", 0, 0, shop.buyCashButton).AddComponent<TextMesh>();
 		shop.sellCashButton = O("SellCashButton", 2, -1.5f);
 		shop.sellCostText = Button("SellForTextButton", 0, 0, shop.sellCashButton).AddComponent<TextMesh>();
-		shop.buyConfirmation = Text("BuyConfirmation", 0, -3, null, "Buy it?").gameObject;
+		// The confirmations sit where no other button lies.
+		shop.buyConfirmation = Text("BuyConfirmation", 4, -3, null, "Buy it?").gameObject;
 		Button("BuyYes", -1, 0, shop.buyConfirmation);
 		Button("BuyNo", 1, 0, shop.buyConfirmation);
-		shop.sellConfirmation = Text("SellConfirmation", 0, -3, null, "Sell it?").gameObject;
+		shop.sellConfirmation = Text("SellConfirmation", 4, -3, null, "Sell it?").gameObject;
 		Button("SellYes", -1, 0, shop.sellConfirmation);
 		Button("SellNo", 1, 0, shop.sellConfirmation);
 		shop.notEnoughCash = Text("NotEnoughCash", 0, 3.3f, null, "Not enough coins").gameObject;
@@ -412,9 +416,10 @@ public partial class Host
 		var trunk = Sprite("Trunk", 0, 0, 0, root);
 		trunk.tag = "Tree";
 		trunk.AddComponent<Collider2D>();
-		trunk.AddComponent<Animation>();
+		var anim = trunk.AddComponent<Animation>();
 		var script = trunk.AddComponent<T>();
 		typeof(T).GetField("timeGap").SetValue(script, 0.5f);
+		typeof(T).GetField("anim")?.SetValue(script, anim);
 		return Engine.Prefab(root);
 	}
 

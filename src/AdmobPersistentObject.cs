@@ -56,7 +56,7 @@ public class AdmobPersistentObject : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetString("appstore") == "amazon")
 		{
-			AdMobAndroid.init(PlayerPrefs.GetString("amazon_admobID"));
+			AdMobAndroid.init(PlayerPrefs.GetString("amazon_amazonAdsID"));
 		}
 		else if (PlayerPrefs.GetString("appstore") == "slideme")
 		{

@@ -162,6 +162,7 @@ public class PropertySceneScript : MonoBehaviour
 				PlayerPrefs.SetInt("lastItemBrought", (currentSelectedItemNo+1));
 				GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent",currentSelection+"Bought");
 				sounds.PlayScoreSound();
+				BroughtOrNot();
 			}			
 			else
 			{
@@ -184,6 +185,7 @@ public class PropertySceneScript : MonoBehaviour
 			PlayerPrefs.SetInt("totalCash",PlayerPrefs.GetInt("totalCash")+sellCost);
 			PlayerPrefs.SetInt(currentSelection,0);
 			GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent",currentSelection+"Sold");
+			BroughtOrNot();
 		}		
 		else
 		if(hit.collider != null && hit.collider.transform.name == "SellNo")

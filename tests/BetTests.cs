@@ -113,8 +113,9 @@ public class BetTests : Play
 		Do("touch TreeSpannerAI TractorAI/TractorBody", "wait 1");
 		var front = Script<Collider2D>("TractorBodyAIFrontTrigger");
 		while (!front.enabled) Do("wait 0.02");
+		var trigger = Object("treeAI1").transform.GetChild(0).gameObject;
 		Do("touch TractorAI/TractorBodyAIFrontTrigger treeAI1/TreeTrigger", "wait 0.02");
-		Assert.Null(Object("treeAI1/TreeTrigger"));
+		Assert.False(trigger);
 	}
 
 	[Fact]

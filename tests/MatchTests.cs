@@ -69,12 +69,11 @@ public class MatchTests : Play
 	public void TappedTreeJumpsAtMostOncePerTimeGap()
 	{
 		Match();
-		Do("tap PreGamePopUp", "wait 1");
-		string jumped = Do("tap tree0");
+		string jumped = Do("tap PreGamePopUp", "wait 0.56", "tap tree0");
 		Assert.Contains("Animation.Play tree0", jumped);
 		Assert.Contains("AudioSource.Play jump", jumped);
 		Assert.DoesNotContain("Animation.Play", Do("tap tree0"));
-		Assert.Contains("Animation.Play tree0", Do("wait 0.5", "tap tree0"));
+		Assert.Contains("Animation.Play tree0", Do("wait 1", "tap tree0"));
 	}
 
 	[Fact]

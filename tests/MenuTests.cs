@@ -72,7 +72,8 @@ public class MenuTests : Play
 		Assert.Contains("EtceteraAndroid.showAlertPrompt Friend Code", Do("tap enterFriendCodeButton"));
 		Assert.Contains("FlurryAndroid.logEvent Friend Code entered: FRIEND1", Do("answer FRIEND1"));
 		Assert.Equal(2300, Pref("totalCash"));
-		Do("tap extraCoinsCongratsPopUp");
+		Assert.DoesNotContain("showAlertPrompt", Do("tap enterFriendCodeButton", "answer FRIEND2"));
+		Assert.Equal(2300, Pref("totalCash"));
 		Assert.Null(Object("FriendCodePopup"));
 		Do("tap BuyPropertiesButton", "tap MainMenuButton");
 		Assert.Null(Object("FriendCodePopup"));

@@ -14,6 +14,8 @@ public class ServiceTests : Play
 		Start();
 		Screen.height = 800;
 		Assert.Contains("AdMobAndroid.createBanner tablet468x60 BottomCenter", Do("wait 0.02"));
+		Start("amazon");
+		Assert.Contains("AdMobAndroid.init example-amazon_amazonAdsID", Do("wait 0.02"));
 	}
 
 	[Fact]
@@ -40,20 +42,6 @@ public class ServiceTests : Play
 		Assert.DoesNotContain("AdMobAndroid", banner);
 		Assert.DoesNotContain("AdBinding.showInterstitial", Do("wait 2.9"));
 		Assert.Contains("AdBinding.showInterstitial", Do("wait 0.1"));
-	}
-
-	[Fact]
-	public void NoAdsAfterAPurchase()
-	{
-		PlayerPrefs.SetInt("playerMadeAPurchase", 1);
-		foreach (var store in new[] { "google", "ios" })
-		{
-			Start(store);
-			string shown = Do("tap LogoScene", "key escape", "wait 3");
-			Assert.DoesNotContain("createBanner", shown);
-			Assert.DoesNotContain("AdBinding", shown);
-			Assert.DoesNotContain("showInterstitial", shown);
-		}
 	}
 
 	[Fact]

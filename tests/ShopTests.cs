@@ -22,13 +22,15 @@ public class ShopTests : Play
 		Assert.Null(Object("Owned"));
 		Assert.Null(Object("Locked"));
 		Assert.Equal("Your Coins:300", Text("CoinsText"));
-		Do("tap BuyForTextButton", "tap BuyYes");
+		Assert.Contains("Billing.purchaseProduct 5000000coinswavelightunmanaged", Do("tap BuyForTextButton", "tap 5000000Coins"));
+		Assert.True(Object("BuyConfirmation"));
+		Do("tap BuyYes");
 		Assert.True(Object("NotEnoughCash"));
 		Assert.Equal(300, Pref("totalCash"));
 		Do("wait 1.5");
 		Assert.Null(Object("NotEnoughCash"));
 		PlayerPrefs.SetInt("totalCash", 1000);
-		Do("tap BuyForTextButton", "tap BuyYes", "touch PropertyScene 1CellPhone");
+		Do("tap BuyForTextButton", "tap BuyYes", "tap BuyForTextButton", "tap BuyYes");
 		Assert.Equal(500, Pref("totalCash"));
 		Assert.Equal(1, Pref("1CellPhone"));
 		Assert.Equal(1, Pref("lastItemBrought"));
@@ -37,11 +39,13 @@ public class ShopTests : Play
 		Assert.Equal("400", Text("SellForTextButton"));
 		Do("tap SellForTextButton", "tap SellNo");
 		Assert.Null(Object("SellConfirmation"));
-		Do("tap SellForTextButton", "tap SellYes", "touch PropertyScene 1CellPhone");
+		Do("tap SellForTextButton", "tap SellYes", "tap SellForTextButton", "tap SellYes");
 		Assert.Equal(900, Pref("totalCash"));
 		Assert.Equal(0, Pref("1CellPhone"));
 		Assert.Null(Object("Owned"));
-		Do("tap BuyForTextButton", "tap BuyNo");
+		Do("tap BuyForTextButton");
+		Assert.True(Object("BuyConfirmation"));
+		Do("tap BuyNo");
 		Assert.Null(Object("BuyConfirmation"));
 		Assert.Equal(900, Pref("totalCash"));
 	}
@@ -58,9 +62,12 @@ public class ShopTests : Play
 		Assert.Null(Object("BuyConfirmation"));
 		Do("wait 1.5");
 		Assert.Null(Object("BuyPrevious"));
+		PlayerPrefs.SetInt("lastItemBrought", 2);
 		Do("touch PropertyScene 20YourSelf");
 		Assert.Equal("You Can't", Text("BuyForTextButton"));
-		PlayerPrefs.SetInt("lastItemBrought", 2);
+		Do("tap BuyForTextButton", "tap BuyYes");
+		Assert.True(Object("NotEnoughCash"));
+		Assert.Equal(0, Pref("3Car"));
 		Do("touch PropertyScene 3Car");
 		Assert.Null(Object("Locked"));
 		Do("tap BuyForTextButton", "tap BuyYes");
@@ -152,7 +159,13 @@ public class ShopTests : Play
 		Assert.Equal(1, Pref("playerMadeAPurchase"));
 		Do("tap BuyPropertiesButton", "tap MainMenuButton");
 		Assert.Null(Object("RemoveAdsButton"));
-		Assert.DoesNotContain("ChartboostAndroid.showInterstitial", Do("key escape"));
+		string escaped = Do("key escape", "wait 1");
+		Assert.Contains("ShowChartboostAd_invoked() called", escaped);
+		Assert.DoesNotContain("ChartboostAndroid.showInterstitial", escaped);
+		string google = Start() + Do("wait 3"), ios = Start("ios") + Do("wait 3");
+		Assert.Contains("admob CreateAdBanner() called", google);
+		Assert.DoesNotContain("AdMobAndroid", google);
+		Assert.DoesNotContain("AdBinding", ios);
 	}
 
 	[Fact]
