@@ -22,12 +22,13 @@ public class CloudSpannerScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		InvokeRepeating("SpanningClouds", firstSpawnAfter, spawnEvery);
+		Invoke("SpanningClouds", firstSpawnAfter);
 	}
 
 	public virtual void SpanningClouds()
 	{
 		spawnEvery = UnityEngine.Random.Range(3, 8);
+		Invoke("SpanningClouds", spawnEvery);
 		UnityEngine.Object.Instantiate((UnityEngine.Object)clouds[UnityEngine.Random.Range(0, clouds.Length)], new Vector3(((Component)this).transform.position.x, UnityEngine.Random.Range(minY, maxY), (float)5), Quaternion.identity);
 	}
 

@@ -26,7 +26,7 @@ public class LogoScene : MonoBehaviour
 		dearPlayers.SetActive(true);
 	}
 
-	public virtual void FixedUpdate()
+	public virtual void Update()
 	{
 		if (Input.GetMouseButtonDown(0))
 		{

@@ -27,8 +27,8 @@ public class MultiplierTextScript : MonoBehaviour
         gameObject.transform.position = ball.transform.position;
         textMesh.text = "+" + score.ToString();
         
-        // Each call schedules its own clear, so a call made within 0.75 seconds of another can be
-        // cleared early by the earlier timer.
+        // Each call replaces the pending clear, so the newest label stays the full 0.75 seconds.
+        CancelInvoke("UpdateMultiplierInvoke");
         Invoke("UpdateMultiplierInvoke", 0.75f);
     }
     

@@ -154,12 +154,12 @@ public class PropertySceneScript : MonoBehaviour
 			// Coins are compared with buyCost only when Yes is tapped, not when the dialog opened.
 			if(PlayerPrefs.GetInt("totalCash")>= buyCost)		
 			{
-				// Deducts buyCost, marks the selection owned with 1 and sets the unlock index to
+				// Deducts buyCost, marks the selection owned with 1 and raises the unlock index to
 				// one past it. For example, buying index 2 sets lastItemBrought to 3, which
-				// unlocks index 3.
+				// unlocks index 3; rebuying index 0 then leaves it at 3.
 				PlayerPrefs.SetInt("totalCash",(PlayerPrefs.GetInt("totalCash")-buyCost));
 				PlayerPrefs.SetInt(currentSelection,1);			
-				PlayerPrefs.SetInt("lastItemBrought", (currentSelectedItemNo+1));
+				PlayerPrefs.SetInt("lastItemBrought", Mathf.Max(PlayerPrefs.GetInt("lastItemBrought"), currentSelectedItemNo+1));
 				GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent",currentSelection+"Bought");
 				sounds.PlayScoreSound();
 				BroughtOrNot();
@@ -298,8 +298,8 @@ public class PropertySceneScript : MonoBehaviour
 	
 	/// <summary>
 	/// Fires when the sliding row brings a property into contact, and reads costs from the
-	/// PropertyScript on it. The 20YourSelf entry only loads costs and replaces the buy label, so
-	/// currentSelection and the sell label keep the previous item's values. Afterwards the index,
+	/// PropertyScript on it. The 20YourSelf entry becomes the selection but replaces only the buy
+	/// label, so the sell label keeps the previous item's value. Afterwards the index,
 	/// owned state and lock state are refreshed in that order, because LockedOrNot reads the index
 	/// that CurrentSelection sets.
 	/// </summary>
@@ -314,7 +314,7 @@ public class PropertySceneScript : MonoBehaviour
 			buyCostText.text = "You Can't";
 			buyCost = propertyScript.buyCost;
 			sellCost = propertyScript.sellCost;
-
+			currentSelection = other.gameObject.name;
  		}			
  		else
  		{
@@ -375,9 +375,9 @@ public class PropertySceneScript : MonoBehaviour
 	
 	/// <summary>
 	/// Ignores presses until gapTime has passed since the last accepted one. Left raises the target
-	/// x and Right lowers it, but each is skipped when the row sits exactly at initialPos or
-	/// finalPos, compared against the current position rather than the target. The timer resets
-	/// even when the move is skipped.
+	/// x and Right lowers it, but each is skipped once the target has reached initialPos or
+	/// finalPos, so presses while the row is still moving never take it past an end. The timer
+	/// resets even when the move is skipped.
 	/// </summary>
 	public virtual void ButtonPressed( string arrow)
 	{
@@ -385,12 +385,12 @@ public class PropertySceneScript : MonoBehaviour
 		{
 			if(arrow=="Left")
 			{
-				if(!(allButtons.gameObject.transform.position.x == initialPos))	// bcoz we want it to move towards
+				if(moveTowards < initialPos)	// bcoz we want it to move towards
 				moveTowards+= moveDistance;
 			}
 			if(arrow=="Right")
 			{
-				if(!(allButtons.gameObject.transform.position.x == finalPos))	// bcoz we want it to move towards
+				if(moveTowards > finalPos)	// bcoz we want it to move towards
 				moveTowards -= moveDistance;
 			}
 			time=0f;

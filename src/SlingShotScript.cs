@@ -63,6 +63,8 @@ public class SlingShotScript : MonoBehaviour
 						// Spawned at the sling's x and y with z -1.
 						shot = (GameObject) Instantiate(ammoType,new Vector3(transform.position.x,transform.position.y,-1f),Quaternion.identity);
 						shot.rigidbody2D.isKinematic = true;//	Added this line to prevent sudden movement of ball when I click on Slingshot
+						// Nothing is pulled yet: a release before any drag frame launches no force.
+						lastKnownPosition = transform.position;
 						
             			}
 				}
@@ -98,8 +100,8 @@ public class SlingShotScript : MonoBehaviour
 				lineRenderer.SetPosition (1, new Vector3(-4.5f,-2.8f,0f));			
 				// Step 2 reset and throw the ball
 				trajectoryScript.ResetPosition (pixelsGO);
-				// Uses the last position recorded while dragging, since the pointer is no longer
-				// held.
+				// Uses the last position recorded while dragging, or the sling itself when there was
+				// no drag, since the pointer is no longer held.
 				direction = transform.position - lastKnownPosition;
 				sounds.PlayJumpSound();										
 				force = Mathf.Min(Vector3.Distance(transform.position,lastKnownPosition), 1.75f);												

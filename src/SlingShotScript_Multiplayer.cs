@@ -76,6 +76,8 @@ public class SlingShotScript_Multiplayer : MonoBehaviour
 							// under drag control.
 							shot = (GameObject) Instantiate(ammoType,new Vector3(transform.position.x,transform.position.y,-1f),Quaternion.identity);
 							shot.rigidbody2D.isKinematic = true;										
+							// Nothing is pulled yet: a release before any drag frame launches no force.
+							lastKnownPosition = transform.position;
 	            		}
 					}
 				}
@@ -104,8 +106,9 @@ public class SlingShotScript_Multiplayer : MonoBehaviour
 					lineRenderer.SetPosition (1, new Vector3(-4.5f,-2.8f,0f));			
 					// Step 2 reset and throw the ball
 					trajectoryScript.ResetPosition (pixelsGO);
-					// Uses the last dragged position. Launch speed is ten times the capped pull,
-					// so a pull of 1.0 gives 10 units per second away from the pointer.
+					// Uses the last dragged position, or the sling itself when there was no drag.
+					// Launch speed is ten times the capped pull, so a pull of 1.0 gives 10 units per
+					// second away from the pointer.
 					direction = transform.position - lastKnownPosition;										
 					force = Mathf.Min(Vector3.Distance(transform.position,lastKnownPosition), 1.75f);												
 		            shot.rigidbody2D.isKinematic = false;																			

@@ -11,6 +11,8 @@ public class TractorBodyShakeScript : MonoBehaviour
 
 	public float maxX;
 
+	private Vector3 restPosition;
+
 	public TractorBodyShakeScript()
 	{
 		shake = true;
@@ -20,6 +22,7 @@ public class TractorBodyShakeScript : MonoBehaviour
 
 	public virtual void Start()
 	{
+		restPosition = transform.localPosition;
 	}
 
 	public virtual void FixedUpdate()
@@ -29,7 +32,7 @@ public class TractorBodyShakeScript : MonoBehaviour
 			float x = Random.Range(minX, maxX);
 			float y = Random.Range(minX, maxX);
 			float z = Random.Range(minX, maxX);
-			transform.position += new Vector3(x, y, z);
+			transform.localPosition = restPosition + new Vector3(x, y, z);
 		}
 	}
 

@@ -167,6 +167,12 @@ public class BetTests : Play
 		int balls = Engine.objects.Count(g => g.name == "Ball(Clone)");
 		Do("press SlingShot", "release");
 		Assert.Equal(balls, Engine.objects.Count(g => g.name == "Ball(Clone)"));
+		// A release with no drag frame pulls nothing, so the ball gets no speed.
+		BetMatch();
+		Do("tap PreGamePopUp", "press SlingShot", "release");
+		var unpulled = Engine.objects.Last(g => g.name == "Ball(Clone)").GetComponent<Rigidbody2D>();
+		Assert.Equal(0, unpulled.velocity.x, 3);
+		Assert.Equal(0, unpulled.velocity.y, 3);
 	}
 
 	// The force follows the bet: at 10,000,000 it is 14 to 15.5, times a pull of 2 (the bricks are far).

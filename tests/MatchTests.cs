@@ -186,6 +186,12 @@ public class MatchTests : Play
 		Assert.Equal(0, body.velocity.y, 3);
 		Do("press SlingShot", "release");
 		Assert.Single(Engine.objects, g => g.name == "Ball(Clone)");
+		// A release with no drag frame pulls nothing, so the ball gets no speed.
+		Match();
+		Do("tap PreGamePopUp", "wait 0.2", "press SlingShot", "release");
+		var unpulled = Object("Ball(Clone)").GetComponent<Rigidbody2D>();
+		Assert.Equal(0, unpulled.velocity.x, 3);
+		Assert.Equal(0, unpulled.velocity.y, 3);
 	}
 
 	[Fact]
@@ -211,10 +217,13 @@ public class MatchTests : Play
 		Assert.Contains(Script<SpriteRenderer>("Background").sprite, background.sprites);
 		var sky = Script<SpriteRenderer>("Sky").material;
 		var colour = sky.color;
-		var shaken = Object("TractorSprite").transform.position;
+		var shaken = Object("TractorSprite").transform;
+		var at = shaken.position;
 		Do("wait 1");
 		Assert.NotEqual(colour, sky.color);
-		Assert.NotEqual(shaken, Object("TractorSprite").transform.position);
+		Assert.NotEqual(at, shaken.position);
+		// The shake stays within its range of the sprite's rest point instead of drifting away.
+		Assert.All(new[] { shaken.localPosition.x, shaken.localPosition.y, shaken.localPosition.z }, d => Assert.InRange(d, -0.01f, 0.01f));
 		var grass = Object("FrontGrass(Clone)");
 		float x = grass.transform.position.x;
 		Do("wait 1");

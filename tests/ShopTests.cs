@@ -65,13 +65,19 @@ public class ShopTests : Play
 		PlayerPrefs.SetInt("lastItemBrought", 2);
 		Do("touch PropertyScene 20YourSelf");
 		Assert.Equal("You Can't", Text("BuyForTextButton"));
-		Do("tap BuyForTextButton", "tap BuyYes");
-		Assert.True(Object("NotEnoughCash"));
-		Assert.Equal(0, Pref("3Car"));
+		Assert.True(Object("Locked"));
+		Do("tap BuyForTextButton");
+		Assert.Null(Object("BuyConfirmation"));
 		Do("touch PropertyScene 3Car");
 		Assert.Null(Object("Locked"));
 		Do("tap BuyForTextButton", "tap BuyYes");
 		Assert.Equal(50000, Pref("totalCash"));
+		Assert.Equal(3, Pref("lastItemBrought"));
+		Do("touch PropertyScene 20YourSelf", "tap BuyForTextButton", "tap BuyYes");
+		Assert.True(Object("NotEnoughCash"));
+		Assert.Equal(0, Pref("20YourSelf"));
+		Do("touch PropertyScene 1CellPhone", "tap BuyForTextButton", "tap BuyYes");
+		Assert.Equal(1, Pref("1CellPhone"));
 		Assert.Equal(3, Pref("lastItemBrought"));
 	}
 

@@ -139,6 +139,7 @@ namespace UnityEngine
 	{
 		public const float Infinity = float.PositiveInfinity;
 		public static float Min(float a, float b) => Math.Min(a, b);
+		public static int Max(int a, int b) => Math.Max(a, b);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Acos(float f) => (float)Math.Acos(f);
 		public static float Clamp01(float t) => Math.Clamp(t, 0, 1);
