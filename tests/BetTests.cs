@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7, 8, 17 and 18: the bet scene, the bet match and both slings of the match.
+// The bet scene, the bet match and both slings of the match.
 public class BetTests : Play
 {
 	void BetScene(int cash = 300)

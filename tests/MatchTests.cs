@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 6, 16, 19 and 20: the single-player match, its controls, the sling, the scenery and the sounds.
+// The single-player match, its controls, the sling, the scenery and the sounds.
 public class MatchTests : Play
 {
 	void Match(int played = 0, string store = "google")

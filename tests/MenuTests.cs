@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 2, 14 and 15: the start, the logo, the main menu, the friend code and the network status.
+// The start, the logo, the main menu, the friend code and the network status.
 public class MenuTests : Play
 {
 	[Fact]

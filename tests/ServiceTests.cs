@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 and 13: ads and analytics through the persistent objects.
+// Ads and analytics through the persistent objects.
 public class ServiceTests : Play
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 3, 4, 9, 10 and 11: purchases, coin packs, the property shop, the coin store and the rating prompt.
+// Purchases, coin packs, the property shop, the coin store and the rating prompt.
 public class ShopTests : Play
 {
 	void Shop(int cash, string store = "google")
