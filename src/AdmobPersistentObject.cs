@@ -16,7 +16,7 @@ public class AdmobPersistentObject : MonoBehaviour
 		AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaClass displayMetricsClass = new AndroidJavaClass("android.util.DisplayMetrics");
 		AndroidJavaObject displayMetrics = new AndroidJavaObject("android.util.DisplayMetrics", new object[0]);
-		AndroidJavaObject currentActivity = ((AndroidJavaObject)unityPlayerClass).GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaObject currentActivity = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject windowManager = currentActivity.Call<AndroidJavaObject>("getWindowManager");
 		AndroidJavaObject defaultDisplay = windowManager.Call<AndroidJavaObject>("getDefaultDisplay");
 		defaultDisplay.Call("getMetrics", new object[] { displayMetrics });

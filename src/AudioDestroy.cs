@@ -10,7 +10,7 @@ public class AudioDestroy : MonoBehaviour
 
 	public virtual void Start()
 	{
-		UnityEngine.Object.Destroy(gameObject, ((Component)this).audio.clip.length);
+		UnityEngine.Object.Destroy(gameObject, audio.clip.length);
 	}
 
 	public virtual void Main()

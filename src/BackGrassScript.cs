@@ -13,13 +13,13 @@ public class BackGrassScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		moveSpeed = ((GrassSpannerScript)(object)GameObject.Find("BackGrassSpanner").GetComponent(typeof(GrassSpannerScript))).	moveSpeed;
+		moveSpeed = ((GrassSpannerScript)GameObject.Find("BackGrassSpanner").GetComponent(typeof(GrassSpannerScript))).moveSpeed;
 	}
 
 	public virtual void FixedUpdate()
 	{
-		((Component)((Component)this)).transform.Translate(new Vector3(moveSpeed, (float)0, (float)0));
-		if (!(((Component)((Component)this)).transform.position.x <= 11f))
+		transform.Translate(new Vector3(moveSpeed, 0, 0));
+		if (!(transform.position.x <= 11f))
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}

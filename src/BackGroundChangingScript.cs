@@ -14,7 +14,7 @@ public class BackGroundChangingScript : MonoBehaviour
 	public virtual void Start()
 	{
 		randomno = UnityEngine.Random.Range(0, sprites.Length);
-		spriteRenderer = (SpriteRenderer)(object)gameObject.GetComponent(typeof(SpriteRenderer));
+		spriteRenderer = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
 		spriteRenderer.sprite = sprites[randomno];
 	}
 

@@ -21,13 +21,13 @@ public class BackGroundMoveScript : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		((Component)((Component)this)).transform.Translate(new Vector3(- moveSpeed, (float)0, (float)0));
-		if (!(((Component)((Component)this)).transform.position.x > endPoint))
+		transform.Translate(new Vector3(- moveSpeed, 0, 0));
+		if (!(transform.position.x > endPoint))
 		{
 			float x = startPoint;
-			Vector3 position = ((Component)((Component)this)).transform.position;
+			Vector3 position = transform.position;
 			position.x = x;
-			((Component)((Component)this)).transform.position = position;
+			transform.position = position;
 		}
 	}
 

@@ -16,13 +16,13 @@ public class BackgroundColorChangingScript : MonoBehaviour
 	{
 		if (!(timeLeft > Time.deltaTime))
 		{
-			((Component)this).gameObject.renderer.material.color = targetColor;
+			gameObject.renderer.material.color = targetColor;
 			targetColor = new Color(UnityEngine.Random.value, UnityEngine.Random.value, UnityEngine.Random.value);
 			timeLeft = 2f;
 		}
 		else
 		{
-			((Component)this).renderer.material.color = Color.Lerp(((Component)this).renderer.material.color, targetColor, Time.deltaTime / timeLeft);
+			renderer.material.color = Color.Lerp(renderer.material.color, targetColor, Time.deltaTime / timeLeft);
 			timeLeft -= Time.deltaTime;
 		}
 	}

@@ -32,16 +32,16 @@ public class BetScene : MonoBehaviour
 		PlayerPrefs.SetInt("betAmount", 0);
 		PlayerPrefs.SetInt("BetSceneEntered", PlayerPrefs.GetInt("BetSceneEntered") + 1);
 		UpdateText();
-		Time.timeScale = (float)1;
-		sounds = (Sounds)(object)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
+		Time.timeScale = 1;
+		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
 		PlayerPrefs.SetInt("betAmount", 10);
 		totalCashText.text = RuntimeServices.op_Addition("Your Coins : ", (object)PlayerPrefs.GetInt("totalCash"));
 	}
 
 	public virtual void Start()
 	{
-		Time.timeScale = (float)1;
-		if ((bool)(UnityEngine.Object)GameObject.Find("FlurryPersistantObject"))
+		Time.timeScale = 1;
+		if (GameObject.Find("FlurryPersistantObject"))
 		{
 			GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", "Player Entered BetScene");
 		}
@@ -50,7 +50,7 @@ public class BetScene : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = guiSkin;
-		hSliderValue = (int)GUI.HorizontalSlider(new Rect((float)150, Screen.height / 2, Screen.width - 300, (float)100), (float)hSliderValue, (float)1, (float)7);
+		hSliderValue = (int)GUI.HorizontalSlider(new Rect(150, Screen.height / 2, Screen.width - 300, 100), hSliderValue, 1, 7);
 		if (hSliderValue == 1)
 		{
 			PlayerPrefs.SetInt("betAmount", 10);
@@ -95,7 +95,7 @@ public class BetScene : MonoBehaviour
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit2D rayIntersection = Physics2D.GetRayIntersection(ray, float.PositiveInfinity);
-			if (rayIntersection.collider != null && ((UnityEngine.Object)((Component)rayIntersection.collider).transform).name == "PlayGameButton")
+			if (rayIntersection.collider != null && rayIntersection.collider.transform.name == "PlayGameButton")
 			{
 				sounds.PlayTouchSound();
 				if (Application.internetReachability == NetworkReachability.NotReachable)
@@ -105,7 +105,7 @@ public class BetScene : MonoBehaviour
 				else if (PlayerPrefs.GetInt("totalCash") >= PlayerPrefs.GetInt("betAmount"))
 				{
 					sounds.PlayTouchSound();
-					if ((bool)(UnityEngine.Object)GameObject.Find("FlurryPersistantObject"))
+					if (GameObject.Find("FlurryPersistantObject"))
 					{
 						GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", RuntimeServices.op_Addition("BetAMount:", PlayerPrefs.GetInt("betAmount").ToString()));
 					}
@@ -116,12 +116,12 @@ public class BetScene : MonoBehaviour
 					NoMoney();
 				}
 			}
-			else if (rayIntersection.collider != null && ((UnityEngine.Object)((Component)rayIntersection.collider).transform).name == "MainMenuButton")
+			else if (rayIntersection.collider != null && rayIntersection.collider.transform.name == "MainMenuButton")
 			{
 				sounds.PlayTouchSound();
 				Application.LoadLevel("acc_mainMenuScene");
 			}
-			else if (rayIntersection.collider != null && ((UnityEngine.Object)((Component)rayIntersection.collider).transform).name == "GetMoreCashButton")
+			else if (rayIntersection.collider != null && rayIntersection.collider.transform.name == "GetMoreCashButton")
 			{
 				sounds.PlayTouchSound();
 				Application.LoadLevel("acc_StoreScene");
@@ -136,7 +136,7 @@ public class BetScene : MonoBehaviour
 	public virtual void NoMoney()
 	{
 		noMoney.SetActive(true);
-		Invoke("NoMoneySetActiveFalse", (float)1);
+		Invoke("NoMoneySetActiveFalse", 1);
 	}
 
 	public virtual void NoMoneySetActiveFalse()
@@ -157,9 +157,9 @@ public class BetScene : MonoBehaviour
 
 	public virtual void DisableAllColliders()
 	{
-		for (int i = 0; i < ((Array)buttons).Length; i++)
+		for (int i = 0; i < buttons.Length; i++)
 		{
-			((Behaviour)buttons[i].collider2D).enabled = false;
+			buttons[i].collider2D.enabled = false;
 		}
 	}
 

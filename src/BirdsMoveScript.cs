@@ -36,21 +36,21 @@ public class BirdsMoveScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component)((Component)this)).transform.localScale = new Vector3(randomSize, randomSize, (float)1);
-		float x = ((Component)((Component)this)).transform.position.x - Time.deltaTime * moveSpeed;
-		Vector3 position = ((Component)((Component)this)).transform.position;
+		transform.localScale = new Vector3(randomSize, randomSize, 1);
+		float x = transform.position.x - Time.deltaTime * moveSpeed;
+		Vector3 position = transform.position;
 		position.x = x;
-		((Component)((Component)this)).transform.position = position;
-		if (!(((Component)((Component)this)).transform.position.x >= endPosition))
+		transform.position = position;
+		if (!(transform.position.x >= endPosition))
 		{
 			float y = UnityEngine.Random.Range(-3f, 4.5f);
-			Vector3 position2 = ((Component)((Component)this)).transform.position;
+			Vector3 position2 = transform.position;
 			position2.y = y;
-			((Component)((Component)this)).transform.position = position2;
+			transform.position = position2;
 			float x3 = startPosition;
-			Vector3 position3 = ((Component)((Component)this)).transform.position;
+			Vector3 position3 = transform.position;
 			position3.x = x3;
-			((Component)((Component)this)).transform.position = position3;
+			transform.position = position3;
 			randomSize = UnityEngine.Random.Range(minSize, maxSize);
 			moveSpeed = UnityEngine.Random.Range(minSpeed, maxSpeed);
 		}

@@ -34,17 +34,17 @@ public class ChartboostPersistentObject : MonoBehaviour
 		{
 			ChartboostAndroid.init(PlayerPrefs.GetString("mobango_chartboostID"), PlayerPrefs.GetString("mobango_chartboostAppSignature"), true);
 		}
-		ChartboostAndroid.cacheInterstitial((string)null);
+		ChartboostAndroid.cacheInterstitial(null);
 	}
 
 	public virtual void OnLevelWasLoaded(int level)
 	{
-		ChartboostAndroid.cacheInterstitial((string)null);
+		ChartboostAndroid.cacheInterstitial(null);
 	}
 
 	public virtual void ShowChartboostAd()
 	{
-		Invoke("ShowChartboostAd_invoked", (float)1);
+		Invoke("ShowChartboostAd_invoked", 1);
 	}
 
 	public virtual void ShowChartboostAd_invoked()
@@ -52,8 +52,8 @@ public class ChartboostPersistentObject : MonoBehaviour
 		Debug.Log("################ ShowChartboostAd_invoked() called");
 		if (!(PlayerPrefs.GetInt("playerMadeAPurchase") == 1))
 		{
-			ChartboostAndroid.showInterstitial((string)null);
-			ChartboostAndroid.cacheInterstitial((string)null);
+			ChartboostAndroid.showInterstitial(null);
+			ChartboostAndroid.cacheInterstitial(null);
 		}
 	}
 

@@ -16,18 +16,18 @@ public class CheckInternetConnection : MonoBehaviour
 
 	public virtual void Start()
 	{
-		InvokeRepeating("CheckInternet", 0.1f, (float)checkInterval);
+		InvokeRepeating("CheckInternet", 0.1f, checkInterval);
 	}
 
 	public virtual void CheckInternet()
 	{
 		internetReachability = Application.internetReachability;
 		Debug.Log(RuntimeServices.op_Addition("Network: ", (object)internetReachability));
-		if (((Enum)internetReachability).ToString() == "NotReachable")
+		if (internetReachability.ToString() == "NotReachable")
 		{
 			PlayerPrefs.SetInt("InternetConnection", 0);
 		}
-		else if (((Enum)internetReachability).ToString() == "ReachableViaCarrierDataNetwork" || ((Enum)internetReachability).ToString() == "ReachableViaLocalAreaNetwork")
+		else if (internetReachability.ToString() == "ReachableViaCarrierDataNetwork" || internetReachability.ToString() == "ReachableViaLocalAreaNetwork")
 		{
 			PlayerPrefs.SetInt("InternetConnection", 1);
 		}

@@ -29,7 +29,7 @@ public class CloudSpannerScript : MonoBehaviour
 	{
 		spawnEvery = UnityEngine.Random.Range(3, 8);
 		Invoke("SpanningClouds", spawnEvery);
-		UnityEngine.Object.Instantiate((UnityEngine.Object)clouds[UnityEngine.Random.Range(0, clouds.Length)], new Vector3(((Component)this).transform.position.x, UnityEngine.Random.Range(minY, maxY), (float)5), Quaternion.identity);
+		UnityEngine.Object.Instantiate(clouds[UnityEngine.Random.Range(0, clouds.Length)], new Vector3(transform.position.x, UnityEngine.Random.Range(minY, maxY), 5), Quaternion.identity);
 	}
 
 	public virtual void Main()

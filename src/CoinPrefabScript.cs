@@ -18,7 +18,7 @@ public class CoinPrefabScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		((Component)((Component)this)).transform.position = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), ((Component)((Component)this)).transform.position.z);
+		transform.position = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), transform.position.z);
 	}
 
 	public virtual void Update()
@@ -27,9 +27,9 @@ public class CoinPrefabScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (((Component)other).gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 		{
-			((Component)((Component)this)).transform.position = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), ((Component)((Component)this)).transform.position.z);
+			transform.position = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), transform.position.z);
 		}
 	}
 

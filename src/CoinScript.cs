@@ -19,24 +19,24 @@ public class CoinScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		UnityEngine.Object.Destroy(gameObject, (float)6);
-		mainGameScript = (MainGame)(object)GameObject.Find("MainGame").GetComponent(typeof(MainGame));
-		sounds = (Sounds)(object)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
+		UnityEngine.Object.Destroy(gameObject, 6);
+		mainGameScript = (MainGame)GameObject.Find("MainGame").GetComponent(typeof(MainGame));
+		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
 	}
 
 	public virtual void Update()
 	{
-		((Component)((Component)this)).transform.Translate(new Vector3(- moveSpeed * Time.deltaTime, (float)0, (float)0));
+		transform.Translate(new Vector3(- moveSpeed * Time.deltaTime, 0, 0));
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (((Component)other).gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 		{
 			sounds.PlayCoinSound();
-			UnityEngine.Object.Instantiate(particles_coin, ((Component)((Component)this)).transform.position, Quaternion.identity);
-			((Behaviour)((Component)this).collider2D).enabled = false;
-			((Component)this).renderer.enabled = false;
+			UnityEngine.Object.Instantiate(particles_coin, transform.position, Quaternion.identity);
+			collider2D.enabled = false;
+			renderer.enabled = false;
 		}
 	}
 

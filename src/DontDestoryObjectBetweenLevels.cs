@@ -6,7 +6,7 @@ public class DontDestoryObjectBetweenLevels : MonoBehaviour
 {
 	public virtual void Awake()
 	{
-		UnityEngine.Object.DontDestroyOnLoad(((Component)((Component)((Component)this).transform))	.gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 	}
 
 	public virtual void Main()

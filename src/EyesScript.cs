@@ -14,7 +14,7 @@ public class EyesScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		waitFor = UnityEngine.Random.Range((float)0, 2f);
+		waitFor = UnityEngine.Random.Range(0, 2f);
 		StartCoroutine_Auto(RandomTime());
 	}
 
@@ -25,7 +25,7 @@ public class EyesScript : MonoBehaviour
 	public virtual IEnumerator RandomTime()
 	{
 		yield return new WaitForSeconds(waitFor);
-		((Component)this).animation.Play();
+		animation.Play();
 	}
 
 	public virtual void Main()

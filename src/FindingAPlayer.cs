@@ -32,17 +32,17 @@ public class FindingAPlayer : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		mainGameMultiplayerScript = (MainGame_Multiplayer)(object)GameObject.Find("MainGame_Multiplayer")	.GetComponent(typeof(MainGame_Multiplayer));
+		mainGameMultiplayerScript = (MainGame_Multiplayer)GameObject.Find("MainGame_Multiplayer").GetComponent(typeof(MainGame_Multiplayer));
 		findAPlayer = GameObject.Find("FindingAMatch");
 		randomTime = UnityEngine.Random.Range(minTime, maxTime);
-		textMesh = (TextMesh)(object)gameObject.GetComponent(typeof(TextMesh));
+		textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		timerGO.SetActive(false);
 	}
 
 	public virtual void Start()
 	{
 		mainGameMultiplayerScript.player2ScoreText.text = "player\n0";
-		textMesh.text = "Finding A Match\n(Live longer than other\n player to win  the coins)".ToString();
+		textMesh.text = "Finding A Match\n(Live longer than other\n player to win  the coins)";
 		StartCoroutine_Auto(MatchFound());
 	}
 
@@ -53,11 +53,11 @@ public class FindingAPlayer : MonoBehaviour
 		PlayerPrefs.SetInt("Player2No", playerNo);
 		textMesh.text = RuntimeServices.op_Addition("Connected to Player no\n", playerNo.ToString());
 		randNo = UnityEngine.Random.Range(1, 3);
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		mainGameMultiplayerScript.player2ScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("player", (object)PlayerPrefs.GetInt("Player2No")), "\n0");
 		findAPlayer.renderer.enabled = false;
 		timerGO.SetActive(true);
-		textMesh.text = string.Empty.ToString();
+		textMesh.text = string.Empty;
 	}
 
 	public virtual void Main()

@@ -38,12 +38,12 @@ public class FriendCodePopup : MonoBehaviour
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out rayCastHit))
 			{
-				if (((UnityEngine.Object)rayCastHit.transform).name == "enterFriendCodeButton")
+				if (rayCastHit.transform.name == "enterFriendCodeButton")
 				{
 					Debug.Log("friend button tapped");
 					EtceteraAndroid.showAlertPrompt("Friend Code", "If someone recommended this game to you, enter their friend code here for 2000 free coins", string.Empty, string.Empty, "Ok", "Cancel");
 				}
-				else if (((UnityEngine.Object)rayCastHit.transform).name == "extraCoinsCongratsPopUp")
+				else if (rayCastHit.transform.name == "extraCoinsCongratsPopUp")
 				{
 					UnityEngine.Object.Destroy(gameObject);
 				}

@@ -18,7 +18,7 @@ public class FrontGrassScript : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		transform.Translate(new Vector3(moveSpeed, (float)0, (float)0));
+		transform.Translate(new Vector3(moveSpeed, 0, 0));
 		if (transform.position.x > 11f)
 		{
 			UnityEngine.Object.Destroy(gameObject);

@@ -30,8 +30,8 @@ public class GrassSpannerScript : MonoBehaviour
 	public virtual void Start()
 	{
 		Spawn();
-		InvokeRepeating("DecreaseMoveSpeed", (float)1, (float)1);
-		InvokeRepeating("IncreaseSpanningTime", (float)1, (float)1);
+		InvokeRepeating("DecreaseMoveSpeed", 1, 1);
+		InvokeRepeating("IncreaseSpanningTime", 1, 1);
 	}
 
 	public virtual void Spawn()

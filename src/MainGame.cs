@@ -73,7 +73,7 @@ public class MainGame : MonoBehaviour
 		{
 			GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", "Player started MainGame");
 		}
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		PreGamePopUp.SetActive(true);
 		pauseButton.SetActive(false);
 		PausePopUp.SetActive(false);
@@ -195,7 +195,7 @@ public class MainGame : MonoBehaviour
 		yield return new WaitForSeconds(0.35f);
 		YourScorePopUp.SetActive(true);
 		gameOver = true;
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		pauseButton.SetActive(false);
 		PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash") + scoreInGame);
 		yourScoreText.text = "Coins earned\n" + scoreInGame;
@@ -239,12 +239,12 @@ public class MainGame : MonoBehaviour
 		paused = !paused;
 		if (paused)
 		{
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 			PausePopUp.SetActive(true);
 		}
 		else if (!paused)
 		{
-			Time.timeScale = (float)1;
+			Time.timeScale = 1;
 			PausePopUp.SetActive(false);
 			yield return new WaitForSeconds(0.2f);
 		}

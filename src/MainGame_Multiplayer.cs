@@ -175,12 +175,12 @@ public class MainGame_Multiplayer : MonoBehaviour
             // rate-button check still run.
             if (whoWon == "Player1")
             {
-                whoWinsText.text = "You Win\nCongrats".ToString();
+                whoWinsText.text = "You Win\nCongrats";
 
                 cashGainedOrLost.color = Color.yellow;
                 // With a bet of 50, this shows 100 and adds 100 to the stored total.
                 cashGainedOrLost.text = "Coins Won\n" + (2 * betAmount).ToString();
-                PlayerPrefs.SetInt("totalCash", (int)(PlayerPrefs.GetInt("totalCash") + 2 * betAmount));
+                PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash") + 2 * betAmount);
                 totalCashText.text = "Total Coins : " + PlayerPrefs.GetInt("totalCash");
             }
             
@@ -188,7 +188,7 @@ public class MainGame_Multiplayer : MonoBehaviour
             {
                 // Player2No is read here and cleared to 0 by TouchedInvoke after the result has
                 // been dismissed.
-                whoWinsText.text = "player " + PlayerPrefs.GetInt("Player2No") + "\n wins".ToString();
+                whoWinsText.text = "player " + PlayerPrefs.GetInt("Player2No") + "\n wins";
 
                 cashGainedOrLost.color = Color.red;
                 cashGainedOrLost.text = "Coins Lost\n" + betAmount.ToString();

@@ -341,7 +341,7 @@ public class PropertySceneScript : MonoBehaviour
 	public virtual void BroughtOrNot()
 	{
 		int broughtOrNot = default(int);
-		broughtOrNot = PlayerPrefs.GetInt(currentSelection.ToString());
+		broughtOrNot = PlayerPrefs.GetInt(currentSelection);
 		
 		if(broughtOrNot==1)
 		{

@@ -135,7 +135,7 @@ public class SlingShotScript_Multiplayer_AI : MonoBehaviour {
 		randomNumber = Random.Range(0, bricksInScene.Length);
 		
 		// pick up a brick from the list
-		randomBrick = (GameObject)bricksInScene[randomNumber];
+		randomBrick = bricksInScene[randomNumber];
 		
 		// distance of bird and the picked up brick
 		relativePos = transform.position - randomBrick.transform.position;

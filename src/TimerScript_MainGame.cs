@@ -10,7 +10,7 @@ public class TimerScript_MainGame : MonoBehaviour {
 		
 		textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		
-		textMesh.text = "Ready".ToString();
+		textMesh.text = "Ready";
 		
 		
 		
@@ -41,7 +41,7 @@ public class TimerScript_MainGame : MonoBehaviour {
 	
 	public virtual void Go(){
 		
-		textMesh.text = string.Empty.ToString();
+		textMesh.text = string.Empty;
 		
 	}
 	

@@ -25,7 +25,7 @@ public class TimerScript_Multiplayer : MonoBehaviour {
 		
 		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
 		
-		textMesh.text = "Ready".ToString();
+		textMesh.text = "Ready";
 		
 		
 		

@@ -33,7 +33,7 @@ public class TractorScript : MonoBehaviour
 		time++;
 		if (!(moveSpeed >= 2.0f))
 		{
-			Invoke("UpdateTime", (float)1);
+			Invoke("UpdateTime", 1);
 		}
 	}
 

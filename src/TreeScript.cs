@@ -66,7 +66,7 @@ public class TreeScript : MonoBehaviour
 		if (moveUp)
 		{
 			var _btemp283 = transform.localPosition;
-			var _item283y = Mathf.Lerp(transform.localPosition.y, (float)3, moveSpeed * Time.deltaTime);
+			var _item283y = Mathf.Lerp(transform.localPosition.y, 3, moveSpeed * Time.deltaTime);
 			_btemp283.y = _item283y;
 			transform.localPosition = _btemp283;
 		}
@@ -76,7 +76,7 @@ public class TreeScript : MonoBehaviour
 	{
 		moveSpeed = 5f;
 		moveUp = true;
-		transform.parent.Rotate((float)0, 0, zRotation);
+		transform.parent.Rotate(0, 0, zRotation);
 		yield return new WaitForSeconds(1f);
 		moveUp = false;
 		anim = (Animation)this.gameObject.GetComponent(typeof(Animation));

@@ -48,7 +48,7 @@ public class TreeScriptAI : MonoBehaviour
 		if (moveUp)
 		{
 			var _btemp280 = transform.localPosition;
-			var _item280y = Mathf.Lerp(transform.localPosition.y, (float)3, moveSpeed * Time.deltaTime);
+			var _item280y = Mathf.Lerp(transform.localPosition.y, 3, moveSpeed * Time.deltaTime);
 			_btemp280.y = _item280y;
 			transform.localPosition = _btemp280;
 		}
@@ -58,7 +58,7 @@ public class TreeScriptAI : MonoBehaviour
 	{
 		moveSpeed = 5f;
 		moveUp = true;
-		transform.parent.Rotate((float)0, (float)0, zRotation);
+		transform.parent.Rotate(0, 0, zRotation);
 		yield return new WaitForSeconds(1f);
 		moveUp = false;
 	}

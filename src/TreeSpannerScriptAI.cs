@@ -78,7 +78,7 @@ public class TreeSpannerScriptAI : MonoBehaviour
 			{
 				randomIndex = Random.Range(0, zRotations.length);
 				r = (int)zRotations[randomIndex];
-				((System.Collections.IList)zRotations).RemoveAt(randomIndex);
+				zRotations.RemoveAt(randomIndex);
 				g = (GameObject)UnityEngine.Object.Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
 				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
 				tree.zRotation = r;
@@ -94,7 +94,7 @@ public class TreeSpannerScriptAI : MonoBehaviour
 			{
 				randomIndex = Random.Range(0, zRotations.length);
 				r = (int)zRotations[randomIndex];
-				((System.Collections.IList)zRotations).RemoveAt(randomIndex);
+				zRotations.RemoveAt(randomIndex);
 				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
 				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
 				tree.zRotation = r;
@@ -110,7 +110,7 @@ public class TreeSpannerScriptAI : MonoBehaviour
 			{
 				randomIndex = Random.Range(0, zRotations.length);
 				r = (int)zRotations[randomIndex];
-				((System.Collections.IList)zRotations).RemoveAt(randomIndex);
+				zRotations.RemoveAt(randomIndex);
 				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
 				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
 				tree.zRotation = r;
@@ -126,7 +126,7 @@ public class TreeSpannerScriptAI : MonoBehaviour
 			{
 				randomIndex = Random.Range(0, zRotations.length);
 				r = (int)zRotations[randomIndex];
-				((System.Collections.IList)zRotations).RemoveAt(randomIndex);
+				zRotations.RemoveAt(randomIndex);
 				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
 				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
 				tree.zRotation = r;
@@ -142,7 +142,7 @@ public class TreeSpannerScriptAI : MonoBehaviour
 			{
 				randomIndex = Random.Range(0, zRotations.length);
 				r = (int)zRotations[randomIndex];
-				((System.Collections.IList)zRotations).RemoveAt(randomIndex);
+				zRotations.RemoveAt(randomIndex);
 				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
 				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
 				tree.zRotation = r;

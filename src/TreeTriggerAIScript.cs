@@ -14,7 +14,7 @@ public class TreeTriggerAIScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		anim = (Animation)((Component)gameObject.transform.parent).	gameObject.GetComponent(typeof(Animation));
+		anim = (Animation)gameObject.transform.parent.gameObject.GetComponent(typeof(Animation));
 	}
 
 	public virtual void Update()
@@ -23,7 +23,7 @@ public class TreeTriggerAIScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (((UnityEngine.Object)((Component)other).gameObject).name == "TractorBody" && !calledOnce)
+		if (other.gameObject.name == "TractorBody" && !calledOnce)
 		{
 			anim.Play();
 			calledOnce = true;
