@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -35,7 +34,7 @@ public class BetScene : MonoBehaviour
 		Time.timeScale = 1;
 		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
 		PlayerPrefs.SetInt("betAmount", 10);
-		totalCashText.text = RuntimeServices.op_Addition("Your Coins : ", (object)PlayerPrefs.GetInt("totalCash"));
+		totalCashText.text = "Your Coins : " + PlayerPrefs.GetInt("totalCash");
 	}
 
 	public virtual void Start()
@@ -107,7 +106,7 @@ public class BetScene : MonoBehaviour
 					sounds.PlayTouchSound();
 					if (GameObject.Find("FlurryPersistantObject"))
 					{
-						GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", RuntimeServices.op_Addition("BetAMount:", PlayerPrefs.GetInt("betAmount").ToString()));
+						GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", "BetAMount:" + PlayerPrefs.GetInt("betAmount").ToString());
 					}
 					Application.LoadLevel("acc_multiplayerOnline");
 				}

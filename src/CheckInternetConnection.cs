@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -22,7 +21,7 @@ public class CheckInternetConnection : MonoBehaviour
 	public virtual void CheckInternet()
 	{
 		internetReachability = Application.internetReachability;
-		Debug.Log(RuntimeServices.op_Addition("Network: ", (object)internetReachability));
+		Debug.Log("Network: " + internetReachability);
 		if (internetReachability.ToString() == "NotReachable")
 		{
 			PlayerPrefs.SetInt("InternetConnection", 0);

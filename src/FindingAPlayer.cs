@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -51,10 +50,10 @@ public class FindingAPlayer : MonoBehaviour
 		yield return new WaitForSeconds(randomTime);
 		playerNo = UnityEngine.Random.Range(1002, 19999);
 		PlayerPrefs.SetInt("Player2No", playerNo);
-		textMesh.text = RuntimeServices.op_Addition("Connected to Player no\n", playerNo.ToString());
+		textMesh.text = "Connected to Player no\n" + playerNo.ToString();
 		randNo = UnityEngine.Random.Range(1, 3);
 		yield return new WaitForSeconds(1);
-		mainGameMultiplayerScript.player2ScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("player", (object)PlayerPrefs.GetInt("Player2No")), "\n0");
+		mainGameMultiplayerScript.player2ScoreText.text = "player" + PlayerPrefs.GetInt("Player2No") + "\n0";
 		findAPlayer.renderer.enabled = false;
 		timerGO.SetActive(true);
 		textMesh.text = string.Empty;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -53,10 +52,10 @@ public class FriendCodePopup : MonoBehaviour
 
 	public virtual void promptFinishedWithTextEvent(string param)
 	{
-		Debug.Log(RuntimeServices.op_Addition("############### Friend Code entered: ", param));
+		Debug.Log("############### Friend Code entered: " + param);
 		PlayerPrefs.SetInt("playerEnteredFriendCode", 1);
 		PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash") + 2000);
-		FlurryAndroid.logEvent(RuntimeServices.op_Addition("Friend Code entered: ", param));
+		FlurryAndroid.logEvent("Friend Code entered: " + param);
 		extraCoinsCongratsPopUp.SetActive(true);
 	}
 
