@@ -24,9 +24,8 @@ public class BackGroundMoveScript : MonoBehaviour
 		transform.Translate(new Vector3(- moveSpeed, 0, 0));
 		if (!(transform.position.x > endPoint))
 		{
-			float x = startPoint;
 			Vector3 position = transform.position;
-			position.x = x;
+			position.x = startPoint;
 			transform.position = position;
 		}
 	}

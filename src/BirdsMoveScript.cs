@@ -37,20 +37,14 @@ public class BirdsMoveScript : MonoBehaviour
 	public virtual void Update()
 	{
 		transform.localScale = new Vector3(randomSize, randomSize, 1);
-		float x = transform.position.x - Time.deltaTime * moveSpeed;
 		Vector3 position = transform.position;
-		position.x = x;
+		position.x = transform.position.x - Time.deltaTime * moveSpeed;
 		transform.position = position;
 		if (!(transform.position.x >= endPosition))
 		{
-			float y = UnityEngine.Random.Range(-3f, 4.5f);
-			Vector3 position2 = transform.position;
-			position2.y = y;
-			transform.position = position2;
-			float x3 = startPosition;
-			Vector3 position3 = transform.position;
-			position3.x = x3;
-			transform.position = position3;
+			position.y = UnityEngine.Random.Range(-3f, 4.5f);
+			position.x = startPosition;
+			transform.position = position;
 			randomSize = UnityEngine.Random.Range(minSize, maxSize);
 			moveSpeed = UnityEngine.Random.Range(minSpeed, maxSpeed);
 		}

@@ -21,20 +21,14 @@ public class CloudScript : MonoBehaviour
 	public virtual void Update()
 	{
 		transform.localScale = new Vector3(randomSize, randomSize, 1);
-		float x = transform.position.x - Time.deltaTime * moveSpeed;
 		Vector3 position = transform.position;
-		position.x = x;
+		position.x = transform.position.x - Time.deltaTime * moveSpeed;
 		transform.position = position;
 		if (!(transform.position.x >= -6))
 		{
-			float y = UnityEngine.Random.Range(-3f, 4.5f);
-			Vector3 position2 = transform.position;
-			position2.y = y;
-			transform.position = position2;
-			int x3 = 6;
-			Vector3 position3 = transform.position;
-			position3.x = x3;
-			transform.position = position3;
+			position.y = UnityEngine.Random.Range(-3f, 4.5f);
+			position.x = 6;
+			transform.position = position;
 		}
 	}
 

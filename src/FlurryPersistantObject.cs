@@ -24,10 +24,8 @@ public class FlurryPersistantObject : MonoBehaviour
 
 	public virtual void OnApplicationPause(bool pause)
 	{
-		var 
-		stopCondition = true;
 		Debug.Log("###############OnApplicationPause() called in FlurryAndroidPersistentObject.js. Game paused = " + pause);
-		if (pause == stopCondition)
+		if (pause)
 		{
 			FlurryAndroid.onEndSession();
 		}

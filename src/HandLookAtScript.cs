@@ -22,21 +22,17 @@ public class HandLookAtScript : MonoBehaviour
 		{
 			transform.LookAt(target.transform, new Vector3(0f, 0f, 1f));
 		}
-		Quaternion temp_elem = transform.rotation;
-		var temp_elem2 = 0;
-		temp_elem.x = temp_elem2;
-		transform.rotation = temp_elem;
-		Quaternion temp_elem3 = transform.rotation;
-		var temp_elem4 = 0;
-		temp_elem3.y = temp_elem4;
-		transform.rotation = temp_elem3;
+		Quaternion rotation = transform.rotation;
+		rotation.x = 0;
+		transform.rotation = rotation;
+		rotation = transform.rotation;
+		rotation.y = 0;
+		transform.rotation = rotation;
 	}
 
 	public virtual void BallGenerated(bool @bool)
 	{
-		var 
-		stopCondition = true;
-		if (@bool == stopCondition)
+		if (@bool)
 		{
 			ballGenerated = true;
 			target = GameObject.FindGameObjectWithTag("Shot");

@@ -305,8 +305,7 @@ public class PropertySceneScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-  		PropertyScript propertyScript = null;
-  		propertyScript = (PropertyScript) other.gameObject.GetComponent(typeof(PropertyScript));
+  		PropertyScript propertyScript = (PropertyScript) other.gameObject.GetComponent(typeof(PropertyScript));
  		
  		if(other.gameObject.name=="20YourSelf")
  		{
@@ -340,8 +339,7 @@ public class PropertySceneScript : MonoBehaviour
 	/// </summary>
 	public virtual void BroughtOrNot()
 	{
-		int broughtOrNot = default(int);
-		broughtOrNot = PlayerPrefs.GetInt(currentSelection);
+		int broughtOrNot = PlayerPrefs.GetInt(currentSelection);
 		
 		if(broughtOrNot==1)
 		{

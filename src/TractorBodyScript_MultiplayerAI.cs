@@ -30,9 +30,7 @@ public class TractorBodyScript_MultiplayerAI : MonoBehaviour
 
 	public virtual void AI()
 	{
-		int pickNumber = 0;
-
-		pickNumber = Random.Range(0, 100);
+		int pickNumber = Random.Range(0, 100);
 
 		if (PlayerPrefs.GetInt("betAmount") == 10)
 		{

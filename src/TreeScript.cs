@@ -65,10 +65,9 @@ public class TreeScript : MonoBehaviour
 		}
 		if (moveUp)
 		{
-			var _btemp283 = transform.localPosition;
-			var _item283y = Mathf.Lerp(transform.localPosition.y, 3, moveSpeed * Time.deltaTime);
-			_btemp283.y = _item283y;
-			transform.localPosition = _btemp283;
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = Mathf.Lerp(transform.localPosition.y, 3, moveSpeed * Time.deltaTime);
+			transform.localPosition = localPosition;
 		}
 	}
 

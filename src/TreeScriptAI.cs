@@ -47,10 +47,9 @@ public class TreeScriptAI : MonoBehaviour
 		}
 		if (moveUp)
 		{
-			var _btemp280 = transform.localPosition;
-			var _item280y = Mathf.Lerp(transform.localPosition.y, 3, moveSpeed * Time.deltaTime);
-			_btemp280.y = _item280y;
-			transform.localPosition = _btemp280;
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = Mathf.Lerp(transform.localPosition.y, 3, moveSpeed * Time.deltaTime);
+			transform.localPosition = localPosition;
 		}
 	}
 

@@ -6,8 +6,6 @@ public class iAdPersistentObject : MonoBehaviour {
 	
 	public virtual IEnumerator Start () {
 		
-		bool check = true;
-		
 		if (PlayerPrefs.GetInt("playerMadeAPurchase") == 1){
 			
 			yield break;
@@ -20,7 +18,7 @@ public class iAdPersistentObject : MonoBehaviour {
 		
 		yield return new WaitForSeconds(3);
 		
-		if (AdBinding.isInterstitalLoaded() == check){
+		if (AdBinding.isInterstitalLoaded()){
 			
 			AdBinding.showInterstitial();
 			
