@@ -30,14 +30,14 @@ public class HandLookAtScript : MonoBehaviour
 		transform.rotation = rotation;
 	}
 
-	public virtual void BallGenerated(bool @bool)
+	public virtual void BallGenerated(bool generated)
 	{
-		if (@bool)
+		if (generated)
 		{
 			ballGenerated = true;
 			target = GameObject.FindGameObjectWithTag("Shot");
 		}
-		if (!@bool)
+		if (!generated)
 		{
 			ballGenerated = false;
 		}

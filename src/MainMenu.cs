@@ -56,35 +56,35 @@ public class MainMenu : MonoBehaviour {
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Ray rayForPlayGameButtonCollisionCheck = Camera.main.ScreenPointToRay(Input.mousePosition);
-            RaycastHit2D hitForPlayGameButtonCollisionCheck = Physics2D.GetRayIntersection(rayForPlayGameButtonCollisionCheck, Mathf.Infinity);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit2D hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 
-            if (hitForPlayGameButtonCollisionCheck.collider != null && hitForPlayGameButtonCollisionCheck.collider.transform.name == "PlayGameButton")
+            if (hit.collider != null && hit.collider.transform.name == "PlayGameButton")
             {
                 sounds.PlayTouchSound();
                 Application.LoadLevel("acc_mainGameScene");
             }
-            else if (hitForPlayGameButtonCollisionCheck.collider != null && hitForPlayGameButtonCollisionCheck.collider.transform.name == "2PlayGameButton")
+            else if (hit.collider != null && hit.collider.transform.name == "2PlayGameButton")
             {
                 sounds.PlayTouchSound();
                 Application.LoadLevel("acc_betScene");
             }
-            else if (hitForPlayGameButtonCollisionCheck.collider != null && hitForPlayGameButtonCollisionCheck.collider.transform.name == "ExitGameButton")
+            else if (hit.collider != null && hit.collider.transform.name == "ExitGameButton")
             {
                 sounds.PlayTouchSound();
                 DoExitGame();
             }
-            else if (hitForPlayGameButtonCollisionCheck.collider != null && hitForPlayGameButtonCollisionCheck.collider.transform.name == "BuyPropertiesButton")
+            else if (hit.collider != null && hit.collider.transform.name == "BuyPropertiesButton")
             {
                 sounds.PlayTouchSound();
                 Application.LoadLevel("acc_PropertyScene");
             }
-            else if (hitForPlayGameButtonCollisionCheck.collider != null && hitForPlayGameButtonCollisionCheck.collider.transform.name == "RestorePurchasesButton")
+            else if (hit.collider != null && hit.collider.transform.name == "RestorePurchasesButton")
             {
                 sounds.PlayTouchSound();
                 GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToRestorePurchases");
             }
-            else if (hitForPlayGameButtonCollisionCheck.collider != null && hitForPlayGameButtonCollisionCheck.collider.transform.name == "RemoveAdsButton")
+            else if (hit.collider != null && hit.collider.transform.name == "RemoveAdsButton")
             {
                 sounds.PlayTouchSound();
                 GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", 0);

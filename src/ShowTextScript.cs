@@ -8,8 +8,8 @@ public class ShowTextScript : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		TextMesh score = (TextMesh) gameObject.GetComponent(typeof(TextMesh));
-		score.text = "You Hit";
+		TextMesh textMesh = (TextMesh) gameObject.GetComponent(typeof(TextMesh));
+		textMesh.text = "You Hit";
 
 	}
 	

@@ -67,87 +67,87 @@ public class TreeSpannerScript : MonoBehaviour
 	public virtual void SpawnTrees()
 	{
 		int randomIndex = 0;
-		int r = 0;
-		GameObject g3 = null;
+		int zRotation = 0;
+		GameObject spawnedTree = null;
 		TreeScript tree = null;
-		int i3 = 0;
+		int i = 0;
 		if (noOfTimesTriggerEntered == 0)
 		{
 			noOfTreesToBeSpanned = 1;
-			for (i3 = 0; i3 < noOfTreesToBeSpanned; i3++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g3 = (GameObject)UnityEngine.Object.Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScript)g3.transform.GetChild(0).GetComponent(typeof(TreeScript));
-				tree.zRotation = r;
-				g3.transform.name = "tree" + treeNo;
-				g3.transform.GetChild(0).name = "tree" + treeNo;
+				spawnedTree = (GameObject)UnityEngine.Object.Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScript)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScript));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "tree" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered == 1)
 		{
 			noOfTreesToBeSpanned = 2;
-			for (i3 = 0; i3 < noOfTreesToBeSpanned; i3++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g3 = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScript)g3.transform.GetChild(0).GetComponent(typeof(TreeScript));
-				tree.zRotation = r;
-				g3.transform.name = "tree" + treeNo;
-				g3.transform.GetChild(0).name = "tree" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScript)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScript));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "tree" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered == 2)
 		{
 			noOfTreesToBeSpanned = 3;
-			for (i3 = 0; i3 < noOfTreesToBeSpanned; i3++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g3 = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScript)g3.transform.GetChild(0).GetComponent(typeof(TreeScript));
-				tree.zRotation = r;
-				g3.transform.name = "tree" + treeNo;
-				g3.transform.GetChild(0).name = "tree" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScript)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScript));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "tree" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered == 3)
 		{
 			noOfTreesToBeSpanned = 4;
-			for (i3 = 0; i3 < noOfTreesToBeSpanned; i3++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g3 = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScript)g3.transform.GetChild(0).GetComponent(typeof(TreeScript));
-				tree.zRotation = r;
-				g3.transform.name = "tree" + treeNo;
-				g3.transform.GetChild(0).name = "tree" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScript)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScript));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "tree" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered > 3)
 		{
 			noOfTreesToBeSpanned = Random.Range(3, 7);
-			for (i3 = 0; i3 < noOfTreesToBeSpanned; i3++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g3 = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScript)g3.transform.GetChild(0).GetComponent(typeof(TreeScript));
-				tree.zRotation = r;
-				g3.transform.name = "tree" + treeNo;
-				g3.transform.GetChild(0).name = "tree" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScript)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScript));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "tree" + treeNo;
 				treeNo++;
 			}
 		}

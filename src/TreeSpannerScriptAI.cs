@@ -67,87 +67,87 @@ public class TreeSpannerScriptAI : MonoBehaviour
 	public virtual void SpawnTrees()
 	{
 		int randomIndex = 0;
-		int r = 0;
-		GameObject g = null;
+		int zRotation = 0;
+		GameObject spawnedTree = null;
 		TreeScriptAI tree = null;
-		int i2 = 0;
+		int i = 0;
 		if (noOfTimesTriggerEntered == 0)
 		{
 			noOfTreesToBeSpanned = 1;
-			for (i2 = 0; i2 < noOfTreesToBeSpanned; i2++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g = (GameObject)UnityEngine.Object.Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
-				tree.zRotation = r;
-				g.transform.name = "tree" + treeNo;
-				g.transform.GetChild(0).name = "treeAI" + treeNo;
+				spawnedTree = (GameObject)UnityEngine.Object.Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScriptAI)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "treeAI" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered == 1)
 		{
 			noOfTreesToBeSpanned = 2;
-			for (i2 = 0; i2 < noOfTreesToBeSpanned; i2++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
-				tree.zRotation = r;
-				g.transform.name = "tree" + treeNo;
-				g.transform.GetChild(0).name = "treeAI" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScriptAI)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "treeAI" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered == 2)
 		{
 			noOfTreesToBeSpanned = 3;
-			for (i2 = 0; i2 < noOfTreesToBeSpanned; i2++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
-				tree.zRotation = r;
-				g.transform.name = "tree" + treeNo;
-				g.transform.GetChild(0).name = "treeAI" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScriptAI)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "treeAI" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered == 3)
 		{
 			noOfTreesToBeSpanned = 4;
-			for (i2 = 0; i2 < noOfTreesToBeSpanned; i2++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
-				tree.zRotation = r;
-				g.transform.name = "tree" + treeNo;
-				g.transform.GetChild(0).name = "treeAI" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScriptAI)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "treeAI" + treeNo;
 				treeNo++;
 			}
 		}
 		else if (noOfTimesTriggerEntered > 3)
 		{
 			noOfTreesToBeSpanned = Random.Range(3, 7);
-			for (i2 = 0; i2 < noOfTreesToBeSpanned; i2++)
+			for (i = 0; i < noOfTreesToBeSpanned; i++)
 			{
 				randomIndex = Random.Range(0, zRotations.length);
-				r = (int)zRotations[randomIndex];
+				zRotation = (int)zRotations[randomIndex];
 				zRotations.RemoveAt(randomIndex);
-				g = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
-				tree = (TreeScriptAI)g.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
-				tree.zRotation = r;
-				g.transform.name = "tree" + treeNo;
-				g.transform.GetChild(0).name = "treeAI" + treeNo;
+				spawnedTree = (GameObject)Instantiate(treeGO[Random.Range(0, noOfTrees)], transform.position, Quaternion.identity);
+				tree = (TreeScriptAI)spawnedTree.transform.GetChild(0).GetComponent(typeof(TreeScriptAI));
+				tree.zRotation = zRotation;
+				spawnedTree.transform.name = "tree" + treeNo;
+				spawnedTree.transform.GetChild(0).name = "treeAI" + treeNo;
 				treeNo++;
 			}
 		}
