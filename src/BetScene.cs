@@ -93,7 +93,7 @@ public class BetScene : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit2D rayIntersection = Physics2D.GetRayIntersection(ray, float.PositiveInfinity);
+			RaycastHit2D rayIntersection = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 			if (rayIntersection.collider != null && rayIntersection.collider.transform.name == "PlayGameButton")
 			{
 				sounds.PlayTouchSound();

@@ -20,7 +20,7 @@ public class HandLookAtScript : MonoBehaviour
 	{
 		if (ballGenerated)
 		{
-			transform.LookAt(target.transform, new Vector3(0f, 0f, 1f));
+			transform.LookAt(target.transform, Vector3.forward);
 		}
 		Quaternion rotation = transform.rotation;
 		rotation.x = 0;

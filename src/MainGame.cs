@@ -97,7 +97,7 @@ public class MainGame : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			hit = Physics2D.GetRayIntersection(ray, float.PositiveInfinity);
+			hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 			if (hit.collider != null && hit.collider.transform.tag == "PreGamePopUp")
 			{
 				// Touches on the pre-game pop-up are ignored.
