@@ -50,7 +50,7 @@ public class ChartboostPersistentObject : MonoBehaviour
 	public virtual void ShowChartboostAd_invoked()
 	{
 		Debug.Log("################ ShowChartboostAd_invoked() called");
-		if (!(PlayerPrefs.GetInt("playerMadeAPurchase") == 1))
+		if (PlayerPrefs.GetInt("playerMadeAPurchase") != 1)
 		{
 			ChartboostAndroid.showInterstitial(null);
 			ChartboostAndroid.cacheInterstitial(null);
